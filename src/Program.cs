@@ -1,0 +1,75 @@
+using System;
+using System.Linq;
+using System.Speech.Synthesis;
+
+namespace SpeakEasy
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            // A single argument is not spoken. It falls through to interactive typing.
+            if (args.Count() > 1)
+            {
+                string s1 = "";
+                foreach (var arg in args)
+                {
+                    if (arg.Contains("META")) Setup(arg);
+
+                    else
+                    {
+                        s1 += arg + " ";
+                    }
+                }
+                Speak(s1);
+            }
+            else
+            {
+                string s = string.Empty;
+                Console.WriteLine("Type Speech:");
+                while (!string.Equals(s, "EXIT", StringComparison.Ordinal))
+                {
+                    s = Console.ReadLine();
+                    Comm(s);
+                }
+            }
+
+        }
+
+        private static void Comm(string arg)
+        {
+            if (arg.Contains("META"))
+            {
+                Setup(arg);
+            }
+            else
+            {
+                Speak(arg);
+            }
+
+
+        }
+
+        private static void Setup(string arg)
+        {
+            string[] p1 = arg.Split('{', '}', ',');
+            // Split on braces and commas, so "META{5,F,A}" gives p1[1]="5", p1[2]="F", p1[3]="A".
+            // A rate outside -10..10 falls back to 0.
+            sk.Rate = int.Parse(p1[1]) <=10 && int.Parse(p1[1]) >=-10? int.Parse(p1[1]): 0;
+            // Anything other than "F" picks a male voice, and anything other than "A" picks a
+            // child voice.
+            sk.SelectVoiceByHints(p1[2] == "F" ? VoiceGender.Female : VoiceGender.Male, p1[3] == "A" ? VoiceAge.Adult : VoiceAge.Child, 0);
+        }
+
+        private static void Speak(string arg)
+        {
+            // The loop tests for EXIT only after Comm runs, so this keeps EXIT from being spoken.
+            if (arg == "EXIT") return;
+            PromptBuilder pb = new PromptBuilder(new System.Globalization.CultureInfo("en-US"));
+            if (arg != null) pb.AppendText(arg);
+            sk.Speak(pb);
+        }
+
+        static SpeechSynthesizer sk = new SpeechSynthesizer();
+    }
+}
