@@ -14,7 +14,7 @@ namespace SpeakEasy
                 string s1 = "";
                 foreach (var arg in args)
                 {
-                    if (arg.Contains("META")) Setup(arg);
+                    if (arg.Contains("META") && Setup(arg)) continue;
 
                     else
                     {
@@ -29,7 +29,7 @@ namespace SpeakEasy
                 Console.WriteLine("Type Speech:");
                 while (!string.Equals(s, "EXIT", StringComparison.Ordinal))
                 {
-                    s = Console.ReadLine();
+                    s = Console.ReadLine() ?? "EXIT";
                     Comm(s);
                 }
             }
@@ -38,9 +38,9 @@ namespace SpeakEasy
 
         private static void Comm(string arg)
         {
-            if (arg.Contains("META"))
+            if (arg.Contains("META") && Setup(arg))
             {
-                Setup(arg);
+                return;
             }
             else
             {
@@ -50,15 +50,18 @@ namespace SpeakEasy
 
         }
 
-        private static void Setup(string arg)
+        private static bool Setup(string arg)
         {
             string[] p1 = arg.Split('{', '}', ',');
             // Split on braces and commas, so "META{5,F,A}" gives p1[1]="5", p1[2]="F", p1[3]="A".
+            // Anything else is not a command: return false, so the caller speaks it.
+            if (p1.Length < 4 || !int.TryParse(p1[1], out _)) return false;
             // A rate outside -10..10 falls back to 0.
             sk.Rate = int.Parse(p1[1]) <=10 && int.Parse(p1[1]) >=-10? int.Parse(p1[1]): 0;
             // Anything other than "F" picks a male voice, and anything other than "A" picks a
             // child voice.
             sk.SelectVoiceByHints(p1[2] == "F" ? VoiceGender.Female : VoiceGender.Male, p1[3] == "A" ? VoiceAge.Adult : VoiceAge.Child, 0);
+            return true;
         }
 
         private static void Speak(string arg)
