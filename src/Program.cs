@@ -57,10 +57,10 @@ namespace SpeakEasy
             // Anything else is not a command: return false, so the caller speaks it.
             if (p1.Length < 4 || !int.TryParse(p1[1], out _)) return false;
             // A rate outside -10..10 falls back to 0.
-            sk.Rate = int.Parse(p1[1]) <=10 && int.Parse(p1[1]) >=-10? int.Parse(p1[1]): 0;
+            synth.Rate = int.Parse(p1[1]) <=10 && int.Parse(p1[1]) >=-10? int.Parse(p1[1]): 0;
             // Anything other than "F" picks a male voice, and anything other than "A" picks a
             // child voice.
-            sk.SelectVoiceByHints(p1[2] == "F" ? VoiceGender.Female : VoiceGender.Male, p1[3] == "A" ? VoiceAge.Adult : VoiceAge.Child, 0);
+            synth.SelectVoiceByHints(p1[2] == "F" ? VoiceGender.Female : VoiceGender.Male, p1[3] == "A" ? VoiceAge.Adult : VoiceAge.Child, 0);
             return true;
         }
 
@@ -70,9 +70,9 @@ namespace SpeakEasy
             if (arg == "EXIT") return;
             PromptBuilder pb = new PromptBuilder(new System.Globalization.CultureInfo("en-US"));
             if (arg != null) pb.AppendText(arg);
-            sk.Speak(pb);
+            synth.Speak(pb);
         }
 
-        static SpeechSynthesizer sk = new SpeechSynthesizer();
+        static SpeechSynthesizer synth = new SpeechSynthesizer();
     }
 }
