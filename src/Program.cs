@@ -52,15 +52,15 @@ namespace SpeakEasy
 
         private static bool Setup(string arg)
         {
-            string[] p1 = arg.Split('{', '}', ',');
-            // Split on braces and commas, so "META{5,F,A}" gives p1[1]="5", p1[2]="F", p1[3]="A".
+            string[] parts = arg.Split('{', '}', ',');
+            // Split on braces and commas, so "META{5,F,A}" gives parts[1]="5", parts[2]="F", parts[3]="A".
             // Anything else is not a command: return false, so the caller speaks it.
-            if (p1.Length < 4 || !int.TryParse(p1[1], out _)) return false;
+            if (parts.Length < 4 || !int.TryParse(parts[1], out _)) return false;
             // A rate outside -10..10 falls back to 0.
-            synth.Rate = int.Parse(p1[1]) <=10 && int.Parse(p1[1]) >=-10? int.Parse(p1[1]): 0;
+            synth.Rate = int.Parse(parts[1]) <=10 && int.Parse(parts[1]) >=-10? int.Parse(parts[1]): 0;
             // Anything other than "F" picks a male voice, and anything other than "A" picks a
             // child voice.
-            synth.SelectVoiceByHints(p1[2] == "F" ? VoiceGender.Female : VoiceGender.Male, p1[3] == "A" ? VoiceAge.Adult : VoiceAge.Child, 0);
+            synth.SelectVoiceByHints(parts[2] == "F" ? VoiceGender.Female : VoiceGender.Male, parts[3] == "A" ? VoiceAge.Adult : VoiceAge.Child, 0);
             return true;
         }
 
