@@ -11,17 +11,17 @@ namespace SpeakEasy
             // A single argument is not spoken. It falls through to interactive typing.
             if (args.Count() > 1)
             {
-                string s1 = "";
+                string text = "";
                 foreach (var arg in args)
                 {
                     if (arg.Contains("META") && Setup(arg)) continue;
 
                     else
                     {
-                        s1 += arg + " ";
+                        text += arg + " ";
                     }
                 }
-                Speak(s1);
+                Speak(text);
             }
             else
             {
